@@ -77,10 +77,11 @@ namespace Room
             this.Nickname = nickname;
             this.lastMoveTime = DateTime.Now;
             this.SkinID = skinid;
+            // skinid must be a valid index into SkinHealths; its health is read first, so a bad
+            // one throws before the character is instantiated.
+            int health = NetworkResources.SkinHealths[skinid];
             Character = GameObject.Instantiate(NetworkResources.Character);
-            // skinid must be a valid index into SkinHealths or construction throws after the
-            // character is already instantiated.
-            Character.Init(ID, NetworkResources.SkinHealths[skinid]);
+            Character.Init(ID, health);
         }
 
         public void Send(int channel, byte[] buffer, int length)

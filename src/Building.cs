@@ -1,0 +1,6 @@
+namespace Room.World_.Building_
+{
+    public class Building
+    {
+    }
+}

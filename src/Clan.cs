@@ -1,0 +1,6 @@
+namespace Room.World_
+{
+    public class Clan
+    {
+    }
+}
