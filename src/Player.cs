@@ -52,7 +52,7 @@ namespace Room
             get
             {
                 if (MovesCount != 0)
-                    return (float)AllPing / (float)MovesCount;
+                    return (float)AllPing / MovesCount;
                 else
                     return float.MaxValue;
             }
